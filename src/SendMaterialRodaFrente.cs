@@ -1,0 +1,83 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+
+/// <summary>
+/// Same skin flow for the front wheels, stored under "cRFTex_" plus idTruck.
+/// </summary>
+public class SendMaterialRodaFrente : MonoBehaviour {
+
+	public Material mMaterial;
+
+	public string enderecoSkin;
+
+	public Texture2D mDefault;
+
+	public Texture2D imgLoaded;
+
+	public string idTruck;
+
+	public int status;
+
+	// Use this for initialization
+	void Start () {
+
+		// An empty saved value means no custom skin; the default texture is applied and the key is
+		// cleared.
+		enderecoSkin	=	PlayerPrefs.GetString ("cRFTex_"+idTruck);
+		if (enderecoSkin != string.Empty) {
+			StartCoroutine (this.LoadImage (enderecoSkin));
+		} else {
+			this.MudaDefault ();
+		}
+	}
+
+	public IEnumerator LoadImage(string path)
+	{
+		var m_get = new WWW ("file://" + path);
+
+		yield return m_get;
+
+		var texture = m_get.texture;
+
+		imgLoaded	=	texture;
+
+		var image = Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2 (0.5f, 0.5f), 100.0f);
+
+		yield return image;
+
+		Debug.Log ("[ImageLoader] Loaded image from " + path);
+	}
+
+	void Update(){
+		// status stops the texture from being reapplied every frame.
+		if (status == 0 && imgLoaded != null) {
+			this.RecebeTextura (imgLoaded);
+			status	=	1;
+		}
+	}
+
+	public void RecebeTextura(Texture2D mTextura){
+		mMaterial.mainTexture	=	mTextura;
+	}
+
+
+	/// <summary>
+	/// Only saves the path; the material is updated the next time Start runs.
+	/// </summary>
+	public void RecebeEnderecoSkin(string ende){
+		PlayerPrefs.SetString ("cRFTex_" + idTruck, ende);
+		GameObject fd	=	GameObject.Find ("OpenFileDemo");
+		if (fd) {
+			fd.SetActive (false);
+		}
+	}
+
+	public void MudaDefault(){
+		mMaterial.mainTexture	=	mDefault;
+		enderecoSkin=	string.Empty;
+		PlayerPrefs.SetString ("cRFTex_"+idTruck, string.Empty);
+	}
+
+}
