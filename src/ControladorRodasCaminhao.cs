@@ -92,11 +92,11 @@ public class ControladorRodasCaminhao : MonoBehaviour {
                     Destroy(child.gameObject);
                 }
             }
-            // Rear wheels take the prefab from rodaTraseira but the flip flag from inverteRotacao,
-            // indexed by rodaTrasAtual.
+            // Rear wheels take the prefab from rodaTraseira and the flip flag from
+            // inverteRodaTraseira, both indexed by rodaTrasAtual.
             GameObject objDir = (GameObject)Instantiate(rodaTraseira[rodaTrasAtual].gameObject);
             objDir.transform.position = rodaPlacaTrasDir.transform.position;
-            if (inverteRotacao[rodaTrasAtual])
+            if (inverteRodaTraseira[rodaTrasAtual])
             {
 
             }
@@ -120,7 +120,7 @@ public class ControladorRodasCaminhao : MonoBehaviour {
             }
             GameObject objEsq = (GameObject)Instantiate(rodaTraseira[rodaTrasAtual].gameObject);
             objEsq.transform.position = rodaPlacaTrasEsq.transform.position;
-            if (inverteRotacao[rodaTrasAtual])
+            if (inverteRodaTraseira[rodaTrasAtual])
             {
                 objEsq.transform.Rotate(0, 180f, 0);
             }
