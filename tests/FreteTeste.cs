@@ -12,11 +12,6 @@ public class FreteTeste : Cena
 		var fretes = Novo<Fretes>();
 		var liga = Novo<LigaLocalEntrega>();
 		liga.localEntrega = Obj("LocalEntrega", null, false);
-		var caminhao = Novo<Drivetrain>("Caminhao").gameObject;
-		var pesoCaminhao = caminhao.AddComponent<Rigidbody>();
-		var cavalo = caminhao.AddComponent<EnviaObjPontoCarroceria>();
-		cavalo.souCavalo = true;
-		cavalo.posicaoEixo = Obj("EixoFrente", caminhao);
 		var carreta = Obj("Carreta");
 		carreta.transform.position = new Vector3(0, 1, -8);
 		var pesoCarreta = carreta.AddComponent<Rigidbody>();
@@ -33,6 +28,14 @@ public class FreteTeste : Cena
 		Assert.Equal(19000f, pesoCarreta.mass);
 		Assert.Same(carga.gameObject, fretes.mCarretaAtual);
 		Assert.Same(eixos.posicaoEixo, liga.eixoTras);
+		Assert.False(liga.localEntrega.activeSelf);
+
+		var caminhao = Novo<Drivetrain>("Caminhao").gameObject;
+		var pesoCaminhao = caminhao.AddComponent<Rigidbody>();
+		var cavalo = caminhao.AddComponent<EnviaObjPontoCarroceria>();
+		cavalo.souCavalo = true;
+		cavalo.posicaoEixo = Obj("EixoFrente", caminhao);
+		Quadros(2);
 		Assert.Same(cavalo.posicaoEixo, liga.eixoFrente);
 		Assert.True(liga.localEntrega.activeSelf);
 		carga.LimpaObjeto();
