@@ -120,12 +120,12 @@ namespace UnityEngine
 			Debug.LogError(e.GetType().Name + ": " + e.Message);
 		}
 
-		/// <summary>The script's own method of that name, any visibility; comProParametro allows one parameter.</summary>
+		/// <summary>The script's own method of that name, any visibility, whatever assembly holds the script; comProParametro allows one parameter.</summary>
 		internal static MethodInfo Metodo(Type tipo, string nome, bool comParametro)
 		{
 			var chave = (tipo, nome + comParametro);
 			if (metodos.TryGetValue(chave, out var m)) return m;
-			for (var t = tipo; m == null && t != null && t.Assembly == typeof(Engine).Assembly && t != typeof(MonoBehaviour); t = t.BaseType)
+			for (var t = tipo; m == null && t != null && t != typeof(object) && t != typeof(MonoBehaviour); t = t.BaseType)
 				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
 					.FirstOrDefault(x => x.Name == nome && x.GetParameters().Length <= (comParametro ? 1 : 0));
 			return metodos[chave] = m;
