@@ -266,6 +266,11 @@ public class CaminhaoTeste : Cena
 		Quadros();
 		Assert.All(rodas, r => Assert.Equal(0, r.brake));
 		Assert.Equal((0f, 0.3f), (som.mAudio.volume, ar.Cx));
+		controles.acel = 0;
+		Quadros();
+		controles.freioMotor = false;
+		Quadros();
+		Assert.Equal((0f, 0.3f), (som.mAudio.volume, ar.Cx));
 
 		GUILayout.clicked.Add("Salvar Configuraçoes");
 		Input.SetKey(KeyCode.LeftShift, true);
