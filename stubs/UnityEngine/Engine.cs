@@ -120,7 +120,7 @@ namespace UnityEngine
 			Debug.LogError(e.GetType().Name + ": " + e.Message);
 		}
 
-		/// <summary>The script's own method of that name, any visibility, whatever assembly holds the script; comProParametro allows one parameter.</summary>
+		/// <summary>The script's own method of that name, any visibility, whatever assembly holds the script; comParametro allows one parameter.</summary>
 		internal static MethodInfo Metodo(Type tipo, string nome, bool comParametro)
 		{
 			var chave = (tipo, nome + comParametro);
