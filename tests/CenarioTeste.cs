@@ -116,7 +116,7 @@ public class CenarioTeste : Cena
 		Quadros();
 		Assert.Equal(new Vector3(5, 8.246965f, 0), sombra.position);
 		Assert.Equal(Vector3.down, sombra.forward);
-		Assert.Equal(Vector3.right, sombra.up);
+		Assert.Equal(Vector3.right, sombra.rotation * Vector3.up);
 		Assert.False(malha.enabled);
 		Assert.Null(solto.parent);
 		Assert.Equal(new Vector3(6, 0, 0), solto.position);

@@ -220,8 +220,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random gerador = new System.Random();
-		public static void InitState(int semente) => gerador = new System.Random(semente);
+		static readonly System.Random gerador = new System.Random();
 		/// <summary>The int form leaves out max, as the engine does.</summary>
 		public static int Range(int min, int max) => max <= min ? min : gerador.Next(min, max);
 		public static float Range(float min, float max) => min + (float)gerador.NextDouble() * (max - min);

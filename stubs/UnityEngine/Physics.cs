@@ -23,7 +23,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public PhysicMaterial sharedMaterial;
-		public bool isTrigger;
 		public Vector3 size = Vector3.one;
 		public Bounds bounds => new Bounds(transform.position, size);
 	}

@@ -78,7 +78,6 @@ namespace UnityEngine
 	{
 		float _volume = 1;
 		public float pitch = 1;
-		public AudioClip clip;
 		public readonly List<AudioClip> playedOneShots = new List<AudioClip>();
 
 		/// <summary>Held within 0 to 1, as the engine does.</summary>
