@@ -100,7 +100,6 @@ namespace UnityEngine
 		internal bool ativo = true, persistente;
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
-		public GameObject gameObject => this;
 
 		public GameObject() : this("New Game Object") { }
 
@@ -230,7 +229,6 @@ namespace UnityEngine
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type tipo) => gameObject.GetComponent(tipo);
 		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
 		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
