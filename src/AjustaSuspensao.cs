@@ -53,9 +53,13 @@ public class AjustaSuspensao : MonoBehaviour
         {
             if (tentativas > 0)
             {
-                // FindObjectOfType returns null when no MobileCarController exists, so calling
-                // GetComponent on the result throws until one is present.
-                mCarDynamics = FindObjectOfType<MobileCarController>().GetComponent<CarDynamics>();
+                // FindObjectOfType returns null until a MobileCarController exists; that frame
+                // still uses up one attempt.
+                MobileCarController mCarController = FindObjectOfType<MobileCarController>();
+                if (mCarController)
+                {
+                    mCarDynamics = mCarController.GetComponent<CarDynamics>();
+                }
                 if (mCarDynamics)
                 {
                     eixos = mCarDynamics.GetComponent<Axles>();

@@ -157,19 +157,20 @@ public class DORVENIX_Physics : MonoBehaviour
 			changingGear = false;
 		}
 
-		// Automatic shifting only runs from gear 2 up, so gears 0 and 1 are changed only with the
-		// keys.
-		if (automatic && gear >= 2)
+		// Automatic shifting only runs from gear 2 up and outside a shift lockout, so gears 0 and 1
+		// are changed only with the keys.
+		if (automatic && gear >= 2 && !changingGear)
 		{
 			if (subida)
 			{
 				if (myRpm > shiftUpRpmSubida && gear < gearRatios.Length - 1 )
 				{						 
-						// Below gear 7 an upshift skips a gear, e.g. 2 to 4; from 7 on it steps by
-						// one. Each upshift lowers maxTorque by decreaseTorque.
+						// Below gear 7 an upshift skips a gear, e.g. 2 to 4, but stops at the last
+						// one; from 7 on it steps by one. Each upshift lowers maxTorque by
+						// decreaseTorque.
 						if (gear < 7)
 						{
-							gear += 2;				// terceira marcha
+							gear = Mathf.Min(gear + 2, gearRatios.Length - 1);				// terceira marcha
 						}
 						else
 						{
@@ -188,7 +189,7 @@ public class DORVENIX_Physics : MonoBehaviour
 					{						
 						if (gear < 7)
 						{
-							gear += 2;				// terceira marcha
+							gear = Mathf.Min(gear + 2, gearRatios.Length - 1);				// terceira marcha
 						}
 						else
 						{
@@ -222,7 +223,7 @@ public class DORVENIX_Physics : MonoBehaviour
 			{
 				if (gear < 7)
 				{
-					gear += 2;				// terceira marcha
+					gear = Mathf.Min(gear + 2, gearRatios.Length - 1);				// terceira marcha
 				}
 				else
 				{

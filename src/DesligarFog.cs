@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sets fog per camera to whether this component is enabled, then restores the global setting after
-/// rendering.
+/// Turns fog off for its camera while this component is enabled, then restores the global setting
+/// after rendering.
 /// </summary>
 public class DesligarFog : MonoBehaviour
 {
@@ -10,7 +10,7 @@ public class DesligarFog : MonoBehaviour
 	
 	void OnPreRender(){
 		revertFogState = RenderSettings.fog;
-		RenderSettings.fog = enabled;
+		RenderSettings.fog = false;
 	}
 	
 	void OnPostRender(){

@@ -56,9 +56,8 @@ public class SmoothLookAt : MonoBehaviour {
 				// 6 at 60 fps, that is about 10% of the remaining angle.
 				_myTransform.rotation = Quaternion.Slerp (_myTransform.rotation, rotation, Time.deltaTime * damping);
 			} else {
-				// Without smoothing, the camera's back (-forward) axis is aimed at the target
-				// instead of its front.
-				_myTransform.rotation = Quaternion.FromToRotation (-Vector3.forward, (new Vector3 (target [targetAtual].position.x, target [targetAtual].position.y, target [targetAtual].position.z) - _myTransform.position).normalized);
+				// Without smoothing, the camera's forward axis is aimed straight at the target.
+				_myTransform.rotation = Quaternion.FromToRotation (Vector3.forward, (new Vector3 (target [targetAtual].position.x, target [targetAtual].position.y, target [targetAtual].position.z) - _myTransform.position).normalized);
 			}
 		}
 	}

@@ -69,7 +69,10 @@ public class Teste_FreioMotor : MonoBehaviour {
 
 		aeroInicialCX = aero.Cx;
 
-		m_fMotor = FindObjectOfType<AudioFreioMotor>().gameObject;
+		AudioFreioMotor audioFreioMotor = FindObjectOfType<AudioFreioMotor>();
+		if(audioFreioMotor){
+			m_fMotor = audioFreioMotor.gameObject;
+		}
 
 		mControles = FindObjectOfType<Controles>();
 	}

@@ -87,9 +87,19 @@ public class CaminhaoTeste : Cena
 		Input.SetKey(KeyCode.F, false);
 		Quadros(30);
 		Assert.Equal(6, fisica.gear);
-		Input.SetKey(KeyCode.V, true);
+		// One below the last gear, an upshift by 2 stops at the last one.
+		Input.SetKey(KeyCode.F, true);
 		Quadros();
-		Assert.Equal(5, fisica.gear);
+		Input.SetKey(KeyCode.F, false);
+		Quadros(30);
+		Assert.Equal(7, fisica.gear);
+		Input.SetKey(KeyCode.V, true);
+		Quadros(30);
+		Assert.Equal(6, fisica.gear);
+		fisica.automatic = true;
+		corpo.velocity = new Vector3(0, 0, 30);
+		Quadros();
+		Assert.Equal(7, fisica.gear);
 
 		corpo.velocity = Vector3.zero;
 		Quadros();
@@ -202,13 +212,6 @@ public class CaminhaoTeste : Cena
 	public void J8_TelaDeSuspensaoCarregaAjustaSalvaEVolta()
 	{
 		PlayerPrefs.SetFloat("mSusp_Caminhao_rF0", 0.3f);
-		var caminhao = Obj("Caminhao");
-		caminhao.AddComponent<MobileCarController>();
-		caminhao.AddComponent<CarDynamics>();
-		var eixos = caminhao.AddComponent<Axles>();
-		eixos.otherAxles = new[] { new Axle() };
-		var rodaFrente = Novo<Wheel>();
-		eixos.frontAxle.wheels = new[] { rodaFrente };
 		var tela = Novo<AjustaSuspensao>();
 		tela.rodasFrente = new[] { new Axle(), new Axle() };
 		tela.rodasTras = new[] { new Axle(), new Axle() };
@@ -216,6 +219,16 @@ public class CaminhaoTeste : Cena
 		tela.botoesTrasAdicional = Obj();
 		tela.telaSuspensao = Obj();
 		tela.mTelaPause = Novo<TelaPause>();
+		// No truck yet: the frame uses up one attempt and waits.
+		Quadros();
+		Assert.Equal(9, tela.tentativas);
+		var caminhao = Obj("Caminhao");
+		caminhao.AddComponent<MobileCarController>();
+		caminhao.AddComponent<CarDynamics>();
+		var eixos = caminhao.AddComponent<Axles>();
+		eixos.otherAxles = new[] { new Axle() };
+		var rodaFrente = Novo<Wheel>();
+		eixos.frontAxle.wheels = new[] { rodaFrente };
 		Quadros(2);
 		Assert.Equal(0.3f, rodaFrente.suspensionTravel);
 		Assert.Equal(new[] { 0.25f, 0.25f }, new[] { eixos.rearAxle, eixos.otherAxles[0] }.Select(e => e.suspensionTravel));
@@ -280,6 +293,20 @@ public class CaminhaoTeste : Cena
 		Input.SetKey(KeyCode.R, false);
 		Quadros();
 		Assert.Equal((200f, 250f), (PlayerPrefs.GetFloat("nnFmotor"), PlayerPrefs.GetFloat("nnRetarder")));
+	}
+
+	[Fact]
+	public void J9_SemOSomDoFreioMotorOArrastoSegueFuncionando()
+	{
+		Novo<Controles>();
+		var caminhao = Obj("Caminhao");
+		caminhao.AddComponent<Axles>();
+		caminhao.AddComponent<Rigidbody>();
+		var ar = caminhao.AddComponent<AerodynamicResistance>();
+		var freio = caminhao.AddComponent<Teste_FreioMotor>();
+		(freio.retarderAtivo, freio.retarderPot) = (true, 0.2f);
+		Quadros();
+		Assert.Equal(50, ar.Cx, 3);
 	}
 
 	[Fact]

@@ -57,6 +57,10 @@ public class CenarioTeste : Cena
 		olhar.OlharPara(0);
 		Quadros(100);
 		Assert.Equal(-Vector3.forward, olhar.transform.forward);
+		olhar.TemOlhaLado(true);
+		olhar.smooth = false;
+		Quadros();
+		Assert.Equal(Vector3.right, olhar.transform.forward);
 	}
 
 	[Fact]
@@ -79,7 +83,7 @@ public class CenarioTeste : Cena
 		neblina.qualNeblina = 2;
 		Quadros();
 		Assert.True(RenderSettings.fog);
-		Assert.Equal((true, false), (sondas[0].comNeblina, sondas[1].comNeblina));
+		Assert.Equal((false, true), (sondas[0].comNeblina, sondas[1].comNeblina));
 		Assert.Equal((90f, 480f), (RenderSettings.fogStartDistance, RenderSettings.fogEndDistance));
 		Quadros(101);
 		Assert.Equal((80f, 460f), (RenderSettings.fogStartDistance, RenderSettings.fogEndDistance));

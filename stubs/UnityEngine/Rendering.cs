@@ -54,11 +54,11 @@ namespace UnityEngine
 		public static Camera main => Engine.objetos.Where(g => g.activeInHierarchy && g.tag == "MainCamera")
 			.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c && c.enabled);
 
-		/// <summary>OnPreRender and OnPostRender reach every script on the camera, enabled or not.</summary>
+		/// <summary>OnPreRender and OnPostRender reach the enabled scripts on the camera.</summary>
 		public void Render()
 		{
-			foreach (var mb in GetComponents<MonoBehaviour>()) Engine.Chama(mb, "OnPreRender");
-			foreach (var mb in GetComponents<MonoBehaviour>()) Engine.Chama(mb, "OnPostRender");
+			foreach (var mb in GetComponents<MonoBehaviour>().Where(m => m.enabled)) Engine.Chama(mb, "OnPreRender");
+			foreach (var mb in GetComponents<MonoBehaviour>().Where(m => m.enabled)) Engine.Chama(mb, "OnPostRender");
 		}
 	}
 
