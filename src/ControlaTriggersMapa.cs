@@ -28,7 +28,10 @@ public class ControlaTriggersMapa : MonoBehaviour {
 		if(!player){			
 			// Finds the player through its Drivetrain; until that is found the update does nothing
 			// else.
-			player = FindObjectOfType<Drivetrain>().gameObject.transform;
+			Drivetrain caminhao = FindObjectOfType<Drivetrain>();
+			if(caminhao){
+				player = caminhao.gameObject.transform;
+			}
 			return;
 		}		
 		foreach (Transform child in this.gameObject.transform)

@@ -26,10 +26,9 @@ public class ControladorRodasCaminhao : MonoBehaviour {
 	void Start () {
 	
 		
-		// GameObject.Find returns null when no object has this name, so .transform throws here
-		// before the check below can run.
-		Transform rodaPlacaDir = GameObject.Find(nomeRodaDir).transform;
-		Transform rodaPlacaEsq = GameObject.Find(nomeRodaEsq).transform;
+		// GameObject.Find returns null when no object has this name; that mount is then skipped.
+		Transform rodaPlacaDir = GameObject.Find(nomeRodaDir) ? GameObject.Find(nomeRodaDir).transform : null;
+		Transform rodaPlacaEsq = GameObject.Find(nomeRodaEsq) ? GameObject.Find(nomeRodaEsq).transform : null;
 
 
 		if(rodaPlacaDir){
@@ -79,8 +78,8 @@ public class ControladorRodasCaminhao : MonoBehaviour {
 		}
 
 
-        Transform rodaPlacaTrasDir = GameObject.Find(nomeRodaTrasDir).transform;
-        Transform rodaPlacaTrasEsq = GameObject.Find(nomeRodaTrasEsq).transform;
+        Transform rodaPlacaTrasDir = GameObject.Find(nomeRodaTrasDir) ? GameObject.Find(nomeRodaTrasDir).transform : null;
+        Transform rodaPlacaTrasEsq = GameObject.Find(nomeRodaTrasEsq) ? GameObject.Find(nomeRodaTrasEsq).transform : null;
 
 
         if (rodaPlacaTrasDir)

@@ -33,7 +33,10 @@ public class ControlePoeira : MonoBehaviour {
 			}
 			tempoAtual = Time.time+intervaloUpdate;
 
-			Physics.Raycast(this.transform.position, Vector3.down, out hitDown);
+			// Nothing below (no collider hit) leaves the dust as it is.
+			if(!Physics.Raycast(this.transform.position, Vector3.down, out hitDown)){
+				return;
+			}
 
 			if(hitDown.collider.sharedMaterial == materialAsfalto){
 

@@ -18,7 +18,10 @@ public class PosicionaCargaVisivel : MonoBehaviour {
 		// Polls each frame until a "PontoCargaVisivel" object exists.
 		if(objCarga == null)
         {
-            objCarga = GameObject.Find("PontoCargaVisivel").transform;
+            GameObject pontoCarga = GameObject.Find("PontoCargaVisivel");
+            if(pontoCarga){
+                objCarga = pontoCarga.transform;
+            }
             Debug.Log("Vendo se tenho o objCarga " + Random.Range(0, 1000));
 		}else{
 			// Runs once: snap to and parent under the cargo point, set its parent's mass, register

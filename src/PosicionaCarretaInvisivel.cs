@@ -17,7 +17,10 @@ public class PosicionaCarretaInvisivel : MonoBehaviour {
 		if(objPos == null)
         {
 		Debug.Log("Estou no PosicionaCarretaInvisivel dizendo que não tenho o objPos " + Random.Range(0, 1000));
-			objPos = FindObjectOfType<Drivetrain>().gameObject;
+			Drivetrain caminhao = FindObjectOfType<Drivetrain>();
+			if(caminhao){
+				objPos = caminhao.gameObject;
+			}
 		}else{
 			// Runs once: set the truck's mass to the loaded weight, detach, register and send
 			// EnviaEixo.

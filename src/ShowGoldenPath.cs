@@ -60,7 +60,9 @@ public class ShowGoldenPath : MonoBehaviour {
 			{
 				line.SetPosition(i, path.corners[i]);
 			}
-			line.SetPosition(0, player.transform.position);
+			if (player) {
+				line.SetPosition(0, player.transform.position);
+			}
 		}
 
 	}
