@@ -177,14 +177,14 @@ public class SWManager : MonoBehaviour
 				SpinButton.interactable = false;
 			}
 
+			// Each spin draws around the configured impulse, which itself stays as set.
+			float impulseAtual = impulse;
 			if (randomImpulse)
 			{
-				// The new value is stored back into impulse, so the next spin draws around this
-				// result.
-				impulse = Random.Range((impulse - variation), (impulse + variation));
+				impulseAtual = Random.Range((impulse - variation), (impulse + variation));
 			}
 
-			speed = new Vector3(0, impulse, 0);
+			speed = new Vector3(0, impulseAtual, 0);
 
 			activate = false;
 		}
@@ -223,7 +223,10 @@ public class SWManager : MonoBehaviour
 				finished = true;
 			}
 
-			debugText.text = "Spinning...";
+			if (debugText)
+			{
+				debugText.text = "Spinning...";
+			}
 
 		}
 
@@ -244,15 +247,19 @@ public class SWManager : MonoBehaviour
 		else
 		{
 			Debug.LogError("SW: No winning bar found. Rename a canvas element as SWWinBar.");
+			yield break;
 		}
 
-		if (winner.GetComponentInChildren<Text>())
+		if (debugText)
 		{
-			debugText.text = "Winner " + winner.GetComponentInChildren<Text>().text + "!";
-		}
-		else
-		{
-			debugText.text = "Winner " + winner.name + "!";
+			if (winner.GetComponentInChildren<Text>())
+			{
+				debugText.text = "Winner " + winner.GetComponentInChildren<Text>().text + "!";
+			}
+			else
+			{
+				debugText.text = "Winner " + winner.name + "!";
+			}
 		}
 
 
