@@ -27,6 +27,10 @@ public class ImageLoader : MonoBehaviour {
         WWW www = new WWW("file://" + path);
         yield return www;
 
+        if (!string.IsNullOrEmpty(www.error)) {
+            yield break;
+        }
+
         Texture2D texture = www.texture;
 
         imgLoaded = texture;

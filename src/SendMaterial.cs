@@ -84,6 +84,10 @@ public class SendMaterial : MonoBehaviour {
 
 			yield return m_get;
 
+			if (!string.IsNullOrEmpty (m_get.error)) {
+				yield break;
+			}
+
 			var texture = m_get.texture;
 
 			// Update polls imgLoaded rather than this coroutine handing the texture over directly.

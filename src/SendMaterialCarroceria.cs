@@ -40,6 +40,10 @@ public class SendMaterialCarroceria : MonoBehaviour {
 
 		yield return m_get;
 
+		if (!string.IsNullOrEmpty (m_get.error)) {
+			yield break;
+		}
+
 		var texture = m_get.texture;
 
 		imgLoaded	=	texture;

@@ -39,6 +39,10 @@ public class SendMaterialRodaTras : MonoBehaviour {
 
 		yield return m_get;
 
+		if (!string.IsNullOrEmpty (m_get.error)) {
+			yield break;
+		}
+
 		var texture = m_get.texture;
 
 		imgLoaded	=	texture;

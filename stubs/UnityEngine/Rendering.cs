@@ -151,11 +151,14 @@ namespace UnityEngine
 	/// <summary>Reads a local file ("file://" followed by its path) at once.</summary>
 	public class WWW
 	{
-		readonly byte[] dados;
+		readonly byte[] dados = new byte[0];
+		/// <summary>Null when the file was read, else why it could not be.</summary>
+		public readonly string error;
 		public WWW(string url)
 		{
 			string caminho = url.StartsWith("file://") ? url.Substring(7) : url;
-			dados = File.Exists(caminho) ? File.ReadAllBytes(caminho) : new byte[0];
+			try { dados = File.ReadAllBytes(caminho); }
+			catch (Exception e) { error = e.Message; }
 		}
 
 		public Texture2D texture
