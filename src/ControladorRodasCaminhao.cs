@@ -39,7 +39,7 @@ public class ControladorRodasCaminhao : MonoBehaviour {
 			}
 			// Front prefab choice is roda[rodaAtual]; its flag in inverteRotacao decides which
 			// side gets the extra 180 degree turn.
-			GameObject objDir = (GameObject)Instantiate(roda[rodaAtual].gameObject);
+			GameObject objDir = Instantiate(roda[rodaAtual].gameObject);
 			objDir.transform.position = rodaPlacaDir.transform.position;
             if (inverteRotacao[rodaAtual])
             {
@@ -63,7 +63,7 @@ public class ControladorRodasCaminhao : MonoBehaviour {
 					Destroy(child.gameObject);
 				}
 			}
-			GameObject objEsq = (GameObject)Instantiate(roda[rodaAtual].gameObject);
+			GameObject objEsq = Instantiate(roda[rodaAtual].gameObject);
 			objEsq.transform.position = rodaPlacaEsq.transform.position;
             if (inverteRotacao[rodaAtual])
             {
@@ -93,7 +93,7 @@ public class ControladorRodasCaminhao : MonoBehaviour {
             }
             // Rear wheels take the prefab from rodaTraseira and the flip flag from
             // inverteRodaTraseira, both indexed by rodaTrasAtual.
-            GameObject objDir = (GameObject)Instantiate(rodaTraseira[rodaTrasAtual].gameObject);
+            GameObject objDir = Instantiate(rodaTraseira[rodaTrasAtual].gameObject);
             objDir.transform.position = rodaPlacaTrasDir.transform.position;
             if (inverteRodaTraseira[rodaTrasAtual])
             {
@@ -117,7 +117,7 @@ public class ControladorRodasCaminhao : MonoBehaviour {
                     Destroy(child.gameObject);
                 }
             }
-            GameObject objEsq = (GameObject)Instantiate(rodaTraseira[rodaTrasAtual].gameObject);
+            GameObject objEsq = Instantiate(rodaTraseira[rodaTrasAtual].gameObject);
             objEsq.transform.position = rodaPlacaTrasEsq.transform.position;
             if (inverteRodaTraseira[rodaTrasAtual])
             {

@@ -43,7 +43,7 @@ public class DORVENIX_Trailer : MonoBehaviour {
 			// A tiny motor torque paired with full brake holds the trailer still until the first
 			// update.
 			wc.motorTorque = 0.1f;	// aplica power for rear wheels
-			wc.brakeTorque = (float)torqueFreio;						
+			wc.brakeTorque = torqueFreio;						
 		}
 		
 		// Needs a Controles object in the scene and an object named CameraPrincipal that handles

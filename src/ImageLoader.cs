@@ -49,7 +49,7 @@ public class ImageLoader : MonoBehaviour {
         if (qualSkin == "skin") {
 
             ControlaGaragem cGaragem = GameObject.FindObjectOfType<ControlaGaragem>();
-                if (cGaragem.temCor[(int)cGaragem.veiculoAtual] == true)
+                if (cGaragem.temCor[cGaragem.veiculoAtual] == true)
                     {
                         GameObject.FindObjectOfType<ControlaGaragem>().Cor01();
                      }

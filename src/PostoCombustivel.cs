@@ -96,7 +96,7 @@ public class PostoCombustivel : MonoBehaviour {
                                 guiPrincipal.textPrecoComb.text = "" + price.ToString("0.00");
                                 guiPrincipal.textTotalComb.text = "" + guiPrincipal.totalCombustivel.ToString("0.00");
 
-                                guiPrincipal.TrocaTela((int)1);
+                                guiPrincipal.TrocaTela(1);
                             }
                         }
                     }

@@ -142,7 +142,7 @@ public class SWManager : MonoBehaviour
 
 			if (drawElements[k] != null)
 			{
-				go = Instantiate(drawElements[k], pointPos, Quaternion.identity) as GameObject;
+				go = Instantiate(drawElements[k], pointPos, Quaternion.identity);
 				go.transform.SetParent(this.transform);
 			}
 			else

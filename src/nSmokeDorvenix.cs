@@ -18,9 +18,9 @@ public class nSmokeDorvenix : MonoBehaviour {
 			// At maxRPM: speed 5, grey about 0.27, alpha 0.73, rate 40. At 0 rpm: speed 1, grey
 			// 0.6, rate 0.
 			exhaust.startSpeed = (controller.rpm * 4 / controller.maxRPM ) + 1;
-			float colorMod = 0.6f - (float) controller.rpm / (controller.maxRPM * 3f);
+			float colorMod = 0.6f - controller.rpm / (controller.maxRPM * 3f);
 			exhaust.startColor = new Color(colorMod, colorMod, colorMod, 1.0f - colorMod );
-			exhaust.emissionRate = (float) controller.rpm / controller.maxRPM * 40; 
+			exhaust.emissionRate = controller.rpm / controller.maxRPM * 40; 
 		}         
 	} 
 } 
