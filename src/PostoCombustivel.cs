@@ -93,8 +93,8 @@ public class PostoCombustivel : MonoBehaviour {
                                 guiPrincipal.quantidadeParaEncher = quantidadeEncher;
                                 // Total is price × amount; 2.5 × 450 = 1125.
                                 guiPrincipal.totalCombustivel = price * quantidadeEncher;
-                                guiPrincipal.textPrecoComb.text = "" + price.ToString("0.00");
-                                guiPrincipal.textTotalComb.text = "" + guiPrincipal.totalCombustivel.ToString("0.00");
+                                guiPrincipal.textPrecoComb.text = price.ToString("0.00");
+                                guiPrincipal.textTotalComb.text = guiPrincipal.totalCombustivel.ToString("0.00");
 
                                 guiPrincipal.TrocaTela(1);
                             }

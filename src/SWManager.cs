@@ -231,8 +231,6 @@ public class SWManager : MonoBehaviour
 		}
 
 
-		finished = false;
-
 		if (numOfDraws > 0 && SpinButton)
 		{
 			SpinButton.interactable = true;

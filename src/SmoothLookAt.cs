@@ -57,7 +57,7 @@ public class SmoothLookAt : MonoBehaviour {
 				_myTransform.rotation = Quaternion.Slerp (_myTransform.rotation, rotation, Time.deltaTime * damping);
 			} else {
 				// Without smoothing, the camera's forward axis is aimed straight at the target.
-				_myTransform.rotation = Quaternion.FromToRotation (Vector3.forward, (new Vector3 (target [targetAtual].position.x, target [targetAtual].position.y, target [targetAtual].position.z) - _myTransform.position).normalized);
+				_myTransform.rotation = Quaternion.FromToRotation (Vector3.forward, (target [targetAtual].position - _myTransform.position).normalized);
 			}
 		}
 	}

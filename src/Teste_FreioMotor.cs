@@ -118,8 +118,6 @@ public class Teste_FreioMotor : MonoBehaviour {
 			aero.Cx = aeroInicialCX;
 		}
 
-		float val = (Input.GetAxis("Freio") + 1f) / 2f;
-
 	}
 
 
