@@ -82,10 +82,10 @@ public class AjustaSuspensao : MonoBehaviour
                     rodasFrente[0] = eixos.frontAxle;
                     // GetFloat returns 0 for a missing key, so 0 means "never saved" and falls
                     // back to padrao; a saved travel of exactly 0 is also treated that way.
-                    float temp = PlayerPrefs.GetFloat("mSusp_" + nomeCaminhao + "_rF0");
-                    if (temp != 0)
+                    float cursoFrente = PlayerPrefs.GetFloat("mSusp_" + nomeCaminhao + "_rF0");
+                    if (cursoFrente != 0)
                     {
-                        rodasFrente[0].suspensionTravel = temp;
+                        rodasFrente[0].suspensionTravel = cursoFrente;
                     }
                     else
                     {
@@ -93,10 +93,10 @@ public class AjustaSuspensao : MonoBehaviour
                     }
 
                     rodasTras[0] = eixos.rearAxle;
-                    float temp2 = PlayerPrefs.GetFloat("mSusp_"+ nomeCaminhao + "_rT0");
-                    if (temp2!=0)
+                    float cursoTras = PlayerPrefs.GetFloat("mSusp_"+ nomeCaminhao + "_rT0");
+                    if (cursoTras!=0)
                     {
-                        rodasTras[0].suspensionTravel = temp2;
+                        rodasTras[0].suspensionTravel = cursoTras;
                     }
                     else
                     {
@@ -116,10 +116,10 @@ public class AjustaSuspensao : MonoBehaviour
                                 temAdicionalFrente = true;
                                 botoesFrenteAdicional.SetActive(true);
 
-                                float temp5 = PlayerPrefs.GetFloat("mSusp_" + nomeCaminhao + "_rF1");
-                                if (temp5 != 0)
+                                float cursoAdicional = PlayerPrefs.GetFloat("mSusp_" + nomeCaminhao + "_rF1");
+                                if (cursoAdicional != 0)
                                 {
-                                    rodasFrente[1].suspensionTravel = temp5;
+                                    rodasFrente[1].suspensionTravel = cursoAdicional;
                                 }
                                 else
                                 {
@@ -134,10 +134,10 @@ public class AjustaSuspensao : MonoBehaviour
                                 temAdicionalTras = true;
                                 botoesTrasAdicional.SetActive(true);
 
-                                float temp5 = PlayerPrefs.GetFloat("mSusp_" + nomeCaminhao + "_rT1");
-                                if (temp5 != 0)
+                                float cursoAdicional = PlayerPrefs.GetFloat("mSusp_" + nomeCaminhao + "_rT1");
+                                if (cursoAdicional != 0)
                                 {
-                                    rodasTras[1].suspensionTravel = temp5;
+                                    rodasTras[1].suspensionTravel = cursoAdicional;
                                 }
                                 else
                                 {
