@@ -27,8 +27,10 @@ public class ControladorRodasCaminhao : MonoBehaviour {
 	
 		
 		// GameObject.Find returns null when no object has this name; that mount is then skipped.
-		Transform rodaPlacaDir = GameObject.Find(nomeRodaDir) ? GameObject.Find(nomeRodaDir).transform : null;
-		Transform rodaPlacaEsq = GameObject.Find(nomeRodaEsq) ? GameObject.Find(nomeRodaEsq).transform : null;
+		GameObject objRodaPlacaDir = GameObject.Find(nomeRodaDir);
+		Transform rodaPlacaDir = objRodaPlacaDir ? objRodaPlacaDir.transform : null;
+		GameObject objRodaPlacaEsq = GameObject.Find(nomeRodaEsq);
+		Transform rodaPlacaEsq = objRodaPlacaEsq ? objRodaPlacaEsq.transform : null;
 
 
 		if(rodaPlacaDir){
@@ -78,8 +80,10 @@ public class ControladorRodasCaminhao : MonoBehaviour {
 		}
 
 
-        Transform rodaPlacaTrasDir = GameObject.Find(nomeRodaTrasDir) ? GameObject.Find(nomeRodaTrasDir).transform : null;
-        Transform rodaPlacaTrasEsq = GameObject.Find(nomeRodaTrasEsq) ? GameObject.Find(nomeRodaTrasEsq).transform : null;
+        GameObject objRodaPlacaTrasDir = GameObject.Find(nomeRodaTrasDir);
+        Transform rodaPlacaTrasDir = objRodaPlacaTrasDir ? objRodaPlacaTrasDir.transform : null;
+        GameObject objRodaPlacaTrasEsq = GameObject.Find(nomeRodaTrasEsq);
+        Transform rodaPlacaTrasEsq = objRodaPlacaTrasEsq ? objRodaPlacaTrasEsq.transform : null;
 
 
         if (rodaPlacaTrasDir)
